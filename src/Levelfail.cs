@@ -78,7 +78,7 @@ public class Levelfail : MonoBehaviour
 		}
 		if (GameObject.Find ("Moregames").guiTexture.GetScreenRect().Contains (pos)) {
 			
-			
+			GameConfigs2015.moreGames();
 			
 		}
 		

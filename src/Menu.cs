@@ -12,7 +12,7 @@ public class Menu : MonoBehaviour
 	/// to choose between the main menu and the upgrade page.
 	/// </summary>
 	public static bool islevelcomplete, inupgrade, inlevel;
-	public static int Trainnumber, Levelnumber;
+	public static int Trainnumber, Levelnumber = 1;
 	public Transform Menugroup,
 				Settingsgroup,
 				Levelgroup,
