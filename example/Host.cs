@@ -42,17 +42,18 @@ public static class Host
 
 	public static void Command (string line)
 	{
-		string[] word = (line.Trim () + " ").Split (' ');
+		string[] word = line.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		string verb = word.Length > 0 ? word [0] : "";
 		bool level = Application.loadedLevelName.StartsWith ("LEVEL");
-		if (word [0] == "tap" && word.Length == 3)
+		if (verb == "tap" && word.Length == 2)
 			Tap (word [1]);
-		else if ((word [0] == "yes" || word [0] == "no") && MobileNativeDialog.open != null)
-			MobileNativeDialog.open.Answer (word [0] == "yes" ? MNDialogResult.YES : MNDialogResult.NO);
-		else if (word [0] == "complete" && word.Length == 5 && level)
+		else if ((verb == "yes" || verb == "no") && MobileNativeDialog.open != null)
+			MobileNativeDialog.open.Answer (verb == "yes" ? MNDialogResult.YES : MNDialogResult.NO);
+		else if (verb == "complete" && word.Length == 4 && level)
 			Complete (int.Parse (word [1]), float.Parse (word [2], CultureInfo.InvariantCulture), float.Parse (word [3], CultureInfo.InvariantCulture));
-		else if (word [0] == "fail" && level)
+		else if (verb == "fail" && level)
 			Fail ();
-		else if (word [0] == "screen")
+		else if (verb == "screen")
 			Show ();
 		else
 			Console.WriteLine ("? tap NAME, yes or no (to a dialog), complete SCORE SECONDSLEFT TIMELIMIT or fail (in a level), screen");
