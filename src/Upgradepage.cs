@@ -49,7 +49,7 @@ public class Upgradepage : MonoBehaviour
 		Move (false);
 	}
 
-	// The fades in end after those of Menu.Fadein, which run at Menu's Start too.
+	// The fade-ins end after those of Menu.Fadein, which Menu.Start runs as well.
 	void Move (bool up)
 	{
 		for (int i=0; i<Buttons.Length; i++)
