@@ -140,7 +140,7 @@ public class Levels : MonoBehaviour
 		iTween.FadeTo(Level10, iTween.Hash("alpha",1, "time",0.5, "delay", 1.25,"easetype", "easeOutExpo"));
 		iTween.MoveTo(Footerup, iTween.Hash("y", 0.906, "time", 0.5, "delay", 0.75,"easetype", "easeOutExpo"));
 		iTween.MoveTo(Footerdown, iTween.Hash("y", -0.007, "time", 0.5, "delay", 0.75,"easetype", "easeOutExpo"));
-		iTween.FadeTo(Levelbox, iTween.Hash("alpha",0f, "time",0.5, "dealy", 1,"easetype", "easeOutExpo"));
+		iTween.FadeTo(Levelbox, iTween.Hash("alpha",0f, "time",0.5, "delay", 1,"easetype", "easeOutExpo"));
 		iTween.FadeTo(Levelprevious, iTween.Hash("alpha",0.5, "time",0.3, "delay", 0.3,"easetype", "easeOutExpo"));
 		// Near-zero times make these moves an instant jump, placed at 2 s after the tile fades
 		// have begun.

@@ -84,7 +84,12 @@ public class Jobs : IDisposable
 	[Fact]
 	public void PlayHomeLevelplayAndTilesChangePages ()
 	{
-		Type ("tap Play");
+		// Tapped here by hand, so as to see that the level box only fades out from 1 s on.
+		Rect play = GameObject.Find ("Play").guiTexture.GetScreenRect ();
+		Engine.Tap (new Vector2 (play.x + play.width / 2, play.y + play.height / 2));
+		Engine.Run (1);
+		Assert.Equal (0.5f, GameObject.Find ("Levelbox").guiTexture.color.a);
+		Engine.Run (2);
 		Assert.True (Shown ("Levelhome"));
 		Assert.False (Shown ("Play"));
 		Type ("tap Levelplay");
