@@ -22,9 +22,8 @@ public class Levelfail : MonoBehaviour
 			GameObject.Find("Right").transform.position= new Vector3(10, 0, 0);
 			GameObject.Find("Basetexture").transform.position= new Vector3(10, 0, 0);
 			
-			foreach (Transform t in transform)
+			foreach (Transform d in transform)
 			{
-				Transform d= t;
 				// Uses the same 1280x720 scaling as Levelcomplete, with both dimensions derived
 				// from Screen.width.
 				Guitexscale.buttoncalculations(d.guiTexture.pixelInset.width, d.guiTexture.pixelInset.height, 1280 , 720 );
