@@ -48,7 +48,7 @@ public class Levelcomplete : MonoBehaviour
 			    // Each child is scaled from a 1280x720 layout. Both the width and the height are
 			    // derived from Screen.width, so button proportions follow the screen width only.
 			    Guitexscale.buttoncalculations(mee.guiTexture.pixelInset.width, mee.guiTexture.pixelInset.height, 1280 , 720 );
-			   	mee.guiTexture.pixelInset= new Rect(0f,0f, Screen.width/Guitexscale.ydashval, Screen.width/Guitexscale.zval);
+			   	mee.guiTexture.pixelInset= new Rect(0f,0f, Screen.width/Guitexscale.widthdivisor, Screen.width/Guitexscale.heightdivisor);
 				
 				}
 			   if(showrating_popup)

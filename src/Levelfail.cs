@@ -27,7 +27,7 @@ public class Levelfail : MonoBehaviour
 				// Uses the same 1280x720 scaling as Levelcomplete, with both dimensions derived
 				// from Screen.width.
 				Guitexscale.buttoncalculations(d.guiTexture.pixelInset.width, d.guiTexture.pixelInset.height, 1280 , 720 );
-				d.guiTexture.pixelInset= new Rect(0f,0f, Screen.width/Guitexscale.ydashval, Screen.width/Guitexscale.zval);
+				d.guiTexture.pixelInset= new Rect(0f,0f, Screen.width/Guitexscale.widthdivisor, Screen.width/Guitexscale.heightdivisor);
 			}
 			
 			

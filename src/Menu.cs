@@ -496,28 +496,28 @@ public class Menu : MonoBehaviour
 				// are derived from Screen.width, and the offset is set to 0,0, so the transform
 				// position alone places the texture.
 				Guitexscale.buttoncalculations (menu.guiTexture.pixelInset.width, menu.guiTexture.pixelInset.height, 1280, 720);
-				menu.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				menu.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.widthdivisor, Screen.width / Guitexscale.heightdivisor);
 			}
 		
 			foreach (Transform set in Settingsgroup) {
 				Guitexscale.buttoncalculations (set.guiTexture.pixelInset.width, set.guiTexture.pixelInset.height, 1280, 720);
-				set.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				set.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.widthdivisor, Screen.width / Guitexscale.heightdivisor);
 			}
 			foreach (Transform level in Levelgroup) {
 				Guitexscale.buttoncalculations (level.guiTexture.pixelInset.width, level.guiTexture.pixelInset.height, 1280, 720);
-				level.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				level.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.widthdivisor, Screen.width / Guitexscale.heightdivisor);
 			}
 			foreach (Transform upgrade in Upgradegroup) {
 				Guitexscale.buttoncalculations (upgrade.guiTexture.pixelInset.width, upgrade.guiTexture.pixelInset.height, 1280, 720);
-				upgrade.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				upgrade.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.widthdivisor, Screen.width / Guitexscale.heightdivisor);
 			}
 			foreach (Transform levels in Levelsparent) {
 				Guitexscale.buttoncalculations (levels.guiTexture.pixelInset.width, levels.guiTexture.pixelInset.height, 1280, 720);
-				levels.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				levels.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.widthdivisor, Screen.width / Guitexscale.heightdivisor);
 			}
 			foreach (Transform store in Storegroup) {
 				Guitexscale.buttoncalculations (store.guiTexture.pixelInset.width, store.guiTexture.pixelInset.height, 1280, 720);
-				store.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				store.guiTexture.pixelInset = new Rect (0, 0, Screen.width / Guitexscale.widthdivisor, Screen.width / Guitexscale.heightdivisor);
 			}
 		}
 	}
